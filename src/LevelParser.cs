@@ -256,6 +256,7 @@ public class LevelParser : MonoBehaviour
 
 		if (Input.GetMouseButtonDown(0))
 		{
+			forerrorpop(Input.mousePosition);
 		}
 		
 		// One-shot flag that resets the countdown to 23:59:60.
@@ -294,6 +295,7 @@ public class LevelParser : MonoBehaviour
 			}
 			
 			timedis=hou.ToString()+":"+min.ToString()+":"+Mathf.Floor(sec).ToString();	
+			displaytimer.text=timedis;
 		}
 		
 		// Ticking stops once seconds reach 0 or less.

@@ -41,7 +41,7 @@ public class RCollisionTester : MonoBehaviour
 			}
 		}
 		// After a crash the camera follows the rider's head instead of the bike.
-		SmoothFollowCs.mee.player=SmoothFollowCs.mee.playerhead;
+		Camfollow.mee.player=Camfollow.mee.playerhead;
 		makeslow();
 			
 	}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class LevelsManager : MonoBehaviour
+{
+	public static int levelToLoad;
+}

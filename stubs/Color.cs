@@ -1,0 +1,25 @@
+// Stand-in for UnityEngine.Color (Unity engine).
+namespace UnityEngine
+{
+	public struct Color
+	{
+		public float r, g, b, a;
+
+		public Color (float r, float g, float b, float a)
+		{
+			this.r = r;
+			this.g = g;
+			this.b = b;
+			this.a = a;
+		}
+
+		public static Color white { get { return new Color (1, 1, 1, 1); } }
+
+		public static Color grey { get { return new Color (0.5f, 0.5f, 0.5f, 1); } }
+
+		public override string ToString ()
+		{
+			return "RGBA(" + r + ", " + g + ", " + b + ", " + a + ")";
+		}
+	}
+}

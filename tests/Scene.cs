@@ -1,0 +1,44 @@
+using System;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior (DisableTestParallelization = true)]
+
+/// <summary>
+/// The host's part for a test: an empty engine and fresh game statics before each test, and objects placed in a hierarchy.
+/// </summary>
+public abstract class Scene
+{
+	protected Scene ()
+	{
+		Engine.Reset ();
+		Motorcycle_Controller.crash = false;
+		Menu_BikeMaster.IsMultiPlayer = false;
+		GameController.savepoint = Vector3.one;
+		tireCamSwitch.savedPoint = false;
+		ColliderManager.PreveTrackColidder = null;
+	}
+
+	protected static GameObject Make (string name, GameObject parent = null, float x = 0, float y = 0)
+	{
+		GameObject g = new GameObject (name);
+		if (parent) {
+			g.transform.parent = parent.transform;
+		}
+		g.transform.position = new Vector3 (x, y, 0);
+		return g;
+	}
+
+	/// <summary>A root object built inactive, to be wired and then activated, as a scene loads.</summary>
+	protected static GameObject Root (string name)
+	{
+		GameObject g = new GameObject (name);
+		g.SetActive (false);
+		return g;
+	}
+
+	protected static T Add<T> (string name, GameObject parent, float x = 0, float y = 0) where T : Component, new()
+	{
+		return Make (name, parent, x, y).AddComponent<T> ();
+	}
+}
