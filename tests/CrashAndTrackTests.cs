@@ -1,0 +1,144 @@
+using UnityEngine;
+using Xunit;
+
+public class CrashAndTrackTests : Scene
+{
+	RBike bike;
+	Rigidbody ragdollPart;
+	Camfollow cam;
+	CollisionConverter rock;
+	GameObject rockShape;
+
+	void CrashScene ()
+	{
+		GameObject level = Root ("Level");
+		bike = Add<RBike> ("Bike", level);
+		bike.gameObject.AddComponent<Rigidbody2D> ().velocity = new Vector2 (10, 0);
+		bike.gameObject.AddComponent<RCollisionTester> ();
+		bike.animChar = Make ("Rider", bike.gameObject);
+		bike.ragdollChar = Make ("Ragdoll", bike.gameObject);
+		bike.ragdollChar.SetActive (false);
+		ragdollPart = Add<Rigidbody> ("Spine", bike.ragdollChar);
+		ragdollPart.isKinematic = true;
+		cam = Add<Camfollow> ("Camera", level);
+		cam.playerhead = Make ("Head", bike.ragdollChar).transform;
+		rock = Add<CollisionConverter> ("Rock", level);
+		rock.collider2DObj = Make ("Rock2D", rock.gameObject);
+		rock.collider3DObj = Make ("Rock3D", rock.gameObject);
+		rock.collider3DObj.SetActive (false);
+		rockShape = Make ("Shape", rock.collider2DObj);
+		level.SetActive (true);
+		Engine.Frame ();
+	}
+
+	void Hit (GameObject other)
+	{
+		bike.gameObject.SendMessage ("OnCollisionEnter2D", new Collision2D { gameObject = other });
+	}
+
+	[Fact]
+	public void RiderHitRagdollsTurnsTheObstacle3DFollowsTheHeadInSlowMotion ()
+	{
+		CrashScene ();
+		Hit (rockShape);
+		Assert.True (bike.ragdollChar.activeSelf && !bike.animChar.activeSelf && bike.holded == 1);
+		Assert.True (bike.GetComponent<Rigidbody2D> ().isKinematic && !ragdollPart.isKinematic);
+		Assert.Equal (new Vector3 (10, 0, 0), ragdollPart.velocity);
+		Assert.True (rock.collider3DObj.activeSelf && !rock.collider2DObj.activeSelf);
+		Assert.Same (cam.playerhead, cam.player);
+		Assert.Equal (0.3f, Time.timeScale);
+		Engine.Run (0.6f);
+		Assert.Equal (0.3f, Time.timeScale);
+		Engine.Run (0.1f);
+		Assert.Equal (1, Time.timeScale);
+		Engine.Run (1.9f);
+		Assert.Equal (1, bike.holded);
+		Engine.Run (0.2f);
+		Assert.Equal (2, bike.holded);
+	}
+
+	[Fact]
+	public void OpponentsChangeNothingAndMultiplayerSkipsTheEffects ()
+	{
+		CrashScene ();
+		rockShape.tag = "Opponent";
+		Hit (rockShape);
+		Assert.True (bike.animChar.activeSelf && bike.holded == 0);
+		rockShape.tag = "Untagged";
+		Menu_BikeMaster.IsMultiPlayer = true;
+		Hit (rockShape);
+		Assert.True (bike.ragdollChar.activeSelf && bike.holded == 1);
+		Assert.True (rock.collider2DObj.activeSelf && Time.timeScale == 1 && cam.player != cam.playerhead);
+	}
+
+	[Fact]
+	public void WaterConvertsTheRiderAndStayingConvertsObstaclesOnlyWhileHolded1 ()
+	{
+		CrashScene ();
+		Collider2D shape = rockShape.AddComponent<BoxCollider2D> ();
+		bike.gameObject.SendMessage ("OnTriggerStay2D", shape);
+		Assert.False (rock.collider3DObj.activeSelf);
+		bike.gameObject.SendMessage ("OnTriggerEnter2D", Add<BoxCollider2D> ("waterTrigger (2)", null));
+		Assert.Equal (1, bike.holded);
+		bike.gameObject.SendMessage ("OnTriggerStay2D", shape);
+		Assert.True (rock.collider3DObj.activeSelf);
+	}
+
+	static GameObject Track (string name, GameObject parent, float x)
+	{
+		GameObject track = Make (name, parent, x, 3);
+		Add<BoxCollider2D> ("Start", track, x).enabled = false;
+		Make ("End", track, x + 100);
+		Add<BoxCollider2D> ("NextTrack", track, x + 50);
+		return track;
+	}
+
+	[Fact]
+	public void CheckpointsMoveTheNextTrackToTheCurrentEndInACycle ()
+	{
+		GameObject level = Root ("Level");
+		RCollisionTester rider = Add<RCollisionTester> ("Bike", level);
+		ColliderManager tracks = Add<ColliderManager> ("Tracks", level);
+		GameObject start = Track ("StartTrack", level, 0);
+		tracks.LevelTracks = new[] { Track ("Track1", level, 500), Track ("Track2", level, 900) };
+		level.SetActive (true);
+		Engine.Frame ();
+		float[] xs = { 100, 200, 300 };
+		GameObject[] current = { start, tracks.LevelTracks [0], tracks.LevelTracks [1] };
+		for (int i = 0; i < 3; i++) {
+			GameObject checkpoint = current [i].transform.GetChild (2).gameObject;
+			rider.gameObject.SendMessage ("OnTriggerEnter2D", checkpoint.GetComponent<Collider2D> ());
+			Assert.False (checkpoint.activeSelf);
+			Assert.True (i == 0 || current [i - 1].transform.GetChild (2).gameObject.activeSelf);
+			Assert.Equal (new Vector3 (xs [i], 3, 0), tracks.LevelTracks [i % 2].transform.position);
+		}
+		Assert.True (tracks.LevelTracks [0].transform.GetChild (0).GetComponent<BoxCollider2D> ().enabled);
+		Assert.False (tracks.LevelTracks [1].transform.GetChild (0).GetComponent<BoxCollider2D> ().enabled);
+		tracks.Layer0 = new[] { Make ("Near", level) };
+		tracks.Layer1 = new[] { Make ("Far", level) };
+		tracks.ManageLayer (1);
+		Assert.True (!tracks.Layer0 [0].activeSelf && tracks.Layer1 [0].activeSelf);
+		tracks.ManageLayer (0);
+		Assert.True (tracks.Layer0 [0].activeSelf && !tracks.Layer1 [0].activeSelf);
+		tracks.MoveObjects (-2);
+		Assert.Equal (new Vector3 (300, -2, 0), tracks.LevelTracks [0].transform.localPosition);
+	}
+
+	[Fact]
+	public void WheelContactFlags ()
+	{
+		GameObject level = Root ("Level");
+		CollisionTester2D front = Add<CollisionTester2D> ("coll_front_wheel", level);
+		CollisionTester2D rear = Add<CollisionTester2D> ("coll_rear_wheel", level);
+		level.SetActive (true);
+		Engine.Frame ();
+		CollisionTester2D.rear_collided = false;
+		front.gameObject.SendMessage ("OnCollisionStay2D");
+		Assert.True (CollisionTester2D.front_collided);
+		Assert.False (CollisionTester2D.rear_collided);
+		rear.gameObject.SendMessage ("OnCollisionStay2D");
+		Engine.Frame ();
+		Assert.False (CollisionTester2D.front_collided);
+		Assert.True (CollisionTester2D.rear_collided);
+	}
+}
