@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 
 namespace UnityEngine
 {
@@ -76,13 +77,16 @@ namespace UnityEngine
 			return c;
 		}
 
-		/// <summary>Like Unity's serializer, fills empty elements of arrays of [Serializable] classes.</summary>
+		/// <summary>Like Unity's serializer, gives null arrays of public fields no elements and fills empty elements of arrays of [Serializable] classes.</summary>
 		void Attach (Component c)
 		{
 			c.owner = this;
 			components.Add (c);
-			foreach (var f in c.GetType ().GetFields ()) {
+			foreach (var f in c.GetType ().GetFields (BindingFlags.Public | BindingFlags.Instance)) {
 				Type e = f.FieldType.GetElementType ();
+				if (f.FieldType.IsArray && f.GetValue (c) == null) {
+					f.SetValue (c, Array.CreateInstance (e, 0));
+				}
 				Array a = f.GetValue (c) as Array;
 				if (a != null && e.IsClass && e.IsDefined (typeof(SerializableAttribute), false)) {
 					for (int i = 0; i < a.Length; i++) {

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -9,8 +10,12 @@ using Xunit;
 /// </summary>
 public abstract class Scene
 {
+	/// <summary>What the game logged.</summary>
+	protected StringWriter log = new StringWriter ();
+
 	protected Scene ()
 	{
+		Console.SetOut (log);
 		Engine.Reset ();
 		Motorcycle_Controller.crash = false;
 		Menu_BikeMaster.IsMultiPlayer = false;
