@@ -22,6 +22,7 @@ public abstract class Scene
 		GameController.savepoint = Vector3.one;
 		tireCamSwitch.savedPoint = false;
 		ColliderManager.PreveTrackColidder = null;
+		LevelSelection_BikeMaster.SelectedLevel = 1;
 	}
 
 	protected static GameObject Make (string name, GameObject parent = null, float x = 0, float y = 0)
