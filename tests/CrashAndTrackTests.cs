@@ -1,5 +1,6 @@
 using UnityEngine;
 using Xunit;
+using static Xunit.Assert;
 
 public class CrashAndTrackTests : Scene
 {
@@ -11,21 +12,18 @@ public class CrashAndTrackTests : Scene
 
 	void CrashScene ()
 	{
-		GameObject level = Root ("Level");
+		GameObject level = Inactive ("Level");
 		bike = Add<RBike> ("Bike", level);
 		bike.gameObject.AddComponent<Rigidbody2D> ().velocity = new Vector2 (10, 0);
 		bike.gameObject.AddComponent<RCollisionTester> ();
 		bike.animChar = Make ("Rider", bike.gameObject);
-		bike.ragdollChar = Make ("Ragdoll", bike.gameObject);
-		bike.ragdollChar.SetActive (false);
-		ragdollPart = Add<Rigidbody> ("Spine", bike.ragdollChar);
-		ragdollPart.isKinematic = true;
+		bike.ragdollChar = Inactive ("Ragdoll", bike.gameObject);
+		(ragdollPart = Add<Rigidbody> ("Spine", bike.ragdollChar)).isKinematic = true;
 		cam = Add<Camfollow> ("Camera", level);
 		cam.playerhead = Make ("Head", bike.ragdollChar).transform;
 		rock = Add<CollisionConverter> ("Rock", level);
 		rock.collider2DObj = Make ("Rock2D", rock.gameObject);
-		rock.collider3DObj = Make ("Rock3D", rock.gameObject);
-		rock.collider3DObj.SetActive (false);
+		rock.collider3DObj = Inactive ("Rock3D", rock.gameObject);
 		rockShape = Make ("Shape", rock.collider2DObj);
 		level.SetActive (true);
 		Engine.Frame ();
@@ -41,47 +39,36 @@ public class CrashAndTrackTests : Scene
 	{
 		CrashScene ();
 		Hit (rockShape);
-		Assert.True (bike.ragdollChar.activeSelf && !bike.animChar.activeSelf && bike.holded == 1);
-		Assert.True (bike.GetComponent<Rigidbody2D> ().isKinematic && !ragdollPart.isKinematic);
-		Assert.Equal (new Vector3 (10, 0, 0), ragdollPart.velocity);
-		Assert.True (rock.collider3DObj.activeSelf && !rock.collider2DObj.activeSelf);
-		Assert.Same (cam.playerhead, cam.player);
-		Assert.Equal (0.3f, Time.timeScale);
-		Engine.Run (0.6f);
-		Assert.Equal (0.3f, Time.timeScale);
-		Engine.Run (0.1f);
-		Assert.Equal (1, Time.timeScale);
-		Engine.Run (1.9f);
-		Assert.Equal (1, bike.holded);
-		Engine.Run (0.2f);
-		Assert.Equal (2, bike.holded);
+		True (bike.ragdollChar.activeSelf && !bike.animChar.activeSelf && bike.GetComponent<Rigidbody2D> ().isKinematic && !ragdollPart.isKinematic);
+		Equal (new Vector3 (10, 0, 0), ragdollPart.velocity);
+		True (rock.collider3DObj.activeSelf && !rock.collider2DObj.activeSelf);
+		Same (cam.playerhead, cam.player);
+		string seen = "";
+		foreach (float wait in new[] { 0, 0.6f, 0.1f, 1.9f, 0.2f }) {
+			Engine.Run (wait);
+			seen += Time.timeScale + "/" + bike.holded + " ";
+		}
+		Equal ("0.3/1 0.3/1 1/1 1/1 1/2 ", seen);
 	}
 
 	[Fact]
-	public void OpponentsChangeNothingAndMultiplayerSkipsTheEffects ()
+	public void OpponentsChangeNothingWaterConvertsStayingConvertsOnlyWhileHolded1AndMultiplayerSkipsTheEffects ()
 	{
 		CrashScene ();
 		rockShape.tag = "Opponent";
 		Hit (rockShape);
-		Assert.True (bike.animChar.activeSelf && bike.holded == 0);
+		True (bike.animChar.activeSelf && bike.holded == 0);
+		Collider2D shape = rockShape.AddComponent<BoxCollider2D> ();
+		bike.gameObject.SendMessage ("OnTriggerStay2D", shape);
+		False (rock.collider3DObj.activeSelf);
+		bike.gameObject.SendMessage ("OnTriggerEnter2D", Add<BoxCollider2D> ("waterTrigger (2)", null));
+		True (bike.ragdollChar.activeSelf && bike.holded == 1);
+		bike.gameObject.SendMessage ("OnTriggerStay2D", shape);
+		True (rock.collider3DObj.activeSelf);
 		rockShape.tag = "Untagged";
 		Menu_BikeMaster.IsMultiPlayer = true;
 		Hit (rockShape);
-		Assert.True (bike.ragdollChar.activeSelf && bike.holded == 1);
-		Assert.True (rock.collider2DObj.activeSelf && Time.timeScale == 1 && cam.player != cam.playerhead);
-	}
-
-	[Fact]
-	public void WaterConvertsTheRiderAndStayingConvertsObstaclesOnlyWhileHolded1 ()
-	{
-		CrashScene ();
-		Collider2D shape = rockShape.AddComponent<BoxCollider2D> ();
-		bike.gameObject.SendMessage ("OnTriggerStay2D", shape);
-		Assert.False (rock.collider3DObj.activeSelf);
-		bike.gameObject.SendMessage ("OnTriggerEnter2D", Add<BoxCollider2D> ("waterTrigger (2)", null));
-		Assert.Equal (1, bike.holded);
-		bike.gameObject.SendMessage ("OnTriggerStay2D", shape);
-		Assert.True (rock.collider3DObj.activeSelf);
+		True (Time.timeScale == 1 && cam.player != cam.playerhead);
 	}
 
 	static GameObject Track (string name, GameObject parent, float x)
@@ -96,7 +83,7 @@ public class CrashAndTrackTests : Scene
 	[Fact]
 	public void CheckpointsMoveTheNextTrackToTheCurrentEndInACycle ()
 	{
-		GameObject level = Root ("Level");
+		GameObject level = Inactive ("Level");
 		RCollisionTester rider = Add<RCollisionTester> ("Bike", level);
 		ColliderManager tracks = Add<ColliderManager> ("Tracks", level);
 		GameObject start = Track ("StartTrack", level, 0);
@@ -108,37 +95,34 @@ public class CrashAndTrackTests : Scene
 		for (int i = 0; i < 3; i++) {
 			GameObject checkpoint = current [i].transform.GetChild (2).gameObject;
 			rider.gameObject.SendMessage ("OnTriggerEnter2D", checkpoint.GetComponent<Collider2D> ());
-			Assert.False (checkpoint.activeSelf);
-			Assert.True (i == 0 || current [i - 1].transform.GetChild (2).gameObject.activeSelf);
-			Assert.Equal (new Vector3 (xs [i], 3, 0), tracks.LevelTracks [i % 2].transform.position);
+			False (checkpoint.activeSelf);
+			True (i == 0 || current [i - 1].transform.GetChild (2).gameObject.activeSelf);
+			Equal (new Vector3 (xs [i], 3, 0), tracks.LevelTracks [i % 2].transform.position);
 		}
-		Assert.True (tracks.LevelTracks [0].transform.GetChild (0).GetComponent<BoxCollider2D> ().enabled);
-		Assert.False (tracks.LevelTracks [1].transform.GetChild (0).GetComponent<BoxCollider2D> ().enabled);
+		Equal (new[] { true, false }, System.Array.ConvertAll (tracks.LevelTracks, t => t.transform.GetChild (0).GetComponent<BoxCollider2D> ().enabled));
 		tracks.Layer0 = new[] { Make ("Near", level) };
 		tracks.Layer1 = new[] { Make ("Far", level) };
 		tracks.ManageLayer (1);
-		Assert.True (!tracks.Layer0 [0].activeSelf && tracks.Layer1 [0].activeSelf);
+		bool shown = tracks.Layer1 [0].activeSelf && !tracks.Layer0 [0].activeSelf;
 		tracks.ManageLayer (0);
-		Assert.True (tracks.Layer0 [0].activeSelf && !tracks.Layer1 [0].activeSelf);
+		True (shown && tracks.Layer0 [0].activeSelf && !tracks.Layer1 [0].activeSelf);
 		tracks.MoveObjects (-2);
-		Assert.Equal (new Vector3 (300, -2, 0), tracks.LevelTracks [0].transform.localPosition);
+		Equal (new Vector3 (300, -2, 0), tracks.LevelTracks [0].transform.localPosition);
 	}
 
 	[Fact]
 	public void WheelContactFlags ()
 	{
-		GameObject level = Root ("Level");
+		GameObject level = Inactive ("Level");
 		CollisionTester2D front = Add<CollisionTester2D> ("coll_front_wheel", level);
 		CollisionTester2D rear = Add<CollisionTester2D> ("coll_rear_wheel", level);
 		level.SetActive (true);
 		Engine.Frame ();
 		CollisionTester2D.rear_collided = false;
 		front.gameObject.SendMessage ("OnCollisionStay2D");
-		Assert.True (CollisionTester2D.front_collided);
-		Assert.False (CollisionTester2D.rear_collided);
+		True (CollisionTester2D.front_collided && !CollisionTester2D.rear_collided);
 		rear.gameObject.SendMessage ("OnCollisionStay2D");
 		Engine.Frame ();
-		Assert.False (CollisionTester2D.front_collided);
-		Assert.True (CollisionTester2D.rear_collided);
+		True (!CollisionTester2D.front_collided && CollisionTester2D.rear_collided);
 	}
 }

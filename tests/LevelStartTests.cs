@@ -1,5 +1,6 @@
 using UnityEngine;
 using Xunit;
+using static Xunit.Assert;
 
 public class LevelStartTests : Scene
 {
@@ -7,10 +8,10 @@ public class LevelStartTests : Scene
 	Levelfail fail;
 	GameObject bike;
 
-	void Level (params float[] floorsY)
+	void Level (float floorY = 0)
 	{
-		GameObject level = Root ("Level");
-		LevelParser.mee = Root ("Kept from the menu").AddComponent<LevelParser> ();
+		GameObject level = Inactive ("Level");
+		LevelParser.mee = Inactive ("Kept from the menu").AddComponent<LevelParser> ();
 		Menu.skyboxnumber = 1;
 		setup = Add<Crashsetup> ("Crashsetup", level);
 		setup.skybox = new[] { new Material (), new Material () };
@@ -19,15 +20,11 @@ public class LevelStartTests : Scene
 		bike.AddComponent<Motorcycle_Controller> ();
 		Make ("Playerpos", level, 0, 2);
 		Make ("Crash", level).AddComponent<BoxCollider2D> ();
-		Make ("Sky", level, 0, 50);
 		Make ("Hidden floor", level, 0, -100).layer = 8;
-		foreach (float y in floorsY) {
-			Make ("Floor", level, 0, y);
-		}
+		Make ("Floor", level, 0, floorY);
 		fail = Add<Levelfail> ("Levelfail", level);
 		fail.enabled = false;
-		fail.pageObjs = new[] { Make ("FailPage", fail.gameObject) };
-		fail.pageObjs [0].SetActive (false);
+		fail.pageObjs = new[] { Inactive ("FailPage", fail.gameObject) };
 		level.SetActive (true);
 		Engine.Frame ();
 	}
@@ -38,9 +35,9 @@ public class LevelStartTests : Scene
 	public void CrashZoneGoes30UnderTheLowestDefaultLayerObjectBelowMinus6 (float floorY, float crashY)
 	{
 		Level (floorY);
-		Assert.Equal (crashY, GameObject.Find ("Crash").transform.position.y);
-		Assert.Same (setup.skybox [1], RenderSettings.skybox);
-		Assert.True (setup.themes [1].activeSelf && !setup.themes [0].activeSelf);
+		Equal (crashY, GameObject.Find ("Crash").transform.position.y);
+		Same (setup.skybox [1], RenderSettings.skybox);
+		True (setup.themes [1].activeSelf && !setup.themes [0].activeSelf);
 	}
 
 	[Theory]
@@ -52,42 +49,41 @@ public class LevelStartTests : Scene
 		tireCamSwitch.savedPoint = savedPoint;
 		tireCamSwitch.bikeposNew = new Vector3 (40, 6, 0);
 		bike.SendMessage ("OnTriggerEnter2D", GameObject.Find ("Crash").GetComponent<Collider2D> ());
-		Assert.True (Motorcycle_Controller.crash);
+		True (Motorcycle_Controller.crash);
 		Engine.Frame ();
-		Assert.True (fail.enabled && fail.pageObjs [0].activeSelf && !Motorcycle_Controller.crash);
+		True (fail.enabled && fail.pageObjs [0].activeSelf && !Motorcycle_Controller.crash);
 		fail.Retry ();
 		Engine.Run (0.06f);
-		Assert.True (!fail.enabled && !fail.pageObjs [0].activeSelf && bike);
+		True (!fail.enabled && !fail.pageObjs [0].activeSelf && bike);
 		Engine.Run (0.06f);
-		GameObject newBike = GameObject.Find ("modified_arj5_3_orgnew(Clone)");
-		Assert.True (!bike && newBike);
-		Assert.Equal (new Vector3 (x, y, 0), newBike.transform.position);
+		False (bike);
+		Equal (new Vector3 (x, y, 0), GameObject.Find ("modified_arj5_3_orgnew(Clone)").transform.position);
 	}
 
 	[Fact]
 	public void LiftReturns10sAfterALayer8BodyLeaves ()
 	{
-		GameObject lift = Make ("Lift", Root ("Level"), 0, 1);
+		GameObject lift = Make ("Lift", Inactive ("Level"), 0, 1);
 		Disablelift reset = Add<Disablelift> ("Platform", lift);
 		lift.transform.parent.gameObject.SetActive (true);
 		Engine.Frame ();
 		lift.transform.position = new Vector3 (0, 9, 0);
 		reset.gameObject.SendMessage ("OnCollisionExit", new Collision { gameObject = Make ("Crate") });
 		Engine.Run (11);
-		Assert.Equal (9, lift.transform.position.y);
+		Equal (9, lift.transform.position.y);
 		GameObject rider = Make ("Rider");
 		rider.layer = 8;
 		reset.gameObject.SendMessage ("OnCollisionExit", new Collision { gameObject = rider });
 		Engine.Run (9.9f);
-		Assert.Equal (9, lift.transform.position.y);
+		Equal (9, lift.transform.position.y);
 		Engine.Run (0.2f);
-		Assert.Equal (1, lift.transform.position.y);
+		Equal (1, lift.transform.position.y);
 	}
 
 	[Fact]
 	public void OutfitGoesOnTheAnimatedAndTheRagdollRider ()
 	{
-		GameObject showroom = Root ("Showroom");
+		GameObject showroom = Inactive ("Showroom");
 		BikeUpgrade_Menu menu = Add<BikeUpgrade_Menu> ("Bikes", showroom);
 		menu.bikes = new[] { Make ("Bike1", showroom), Make ("Bike2", showroom), Make ("Bike3", showroom) };
 		menu.rider = Add<RBike_Upgrade> ("Rider", showroom);
@@ -107,8 +103,8 @@ public class LevelStartTests : Scene
 		menu.current_helmetMenu = 3;
 		menu.current_pantMenu = 2;
 		menu.UpdateBike ();
-		Assert.Equal (new[] { false, true, false }, System.Array.ConvertAll (menu.bikes, b => b.activeSelf));
+		Equal (new[] { false, true, false }, System.Array.ConvertAll (menu.bikes, b => b.activeSelf));
 		Texture[] worn = { menu.helmets [2], menu.helmets [2], menu.jackets [0], menu.jackets [0], menu.pants [1], menu.pants [1] };
-		Assert.Equal (worn, System.Array.ConvertAll (meshes, m => m.material.mainTexture));
+		Equal (worn, System.Array.ConvertAll (meshes, m => m.material.mainTexture));
 	}
 }

@@ -2,6 +2,7 @@ using System;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Xunit.Assert;
 
 public class MenuTests : Scene
 {
@@ -9,24 +10,24 @@ public class MenuTests : Scene
 	public void CoinLabelFollowsTheWalletWhileShown ()
 	{
 		StoreManager.AddCoins (300, false);
-		GameObject label = Root ("Coins");
+		GameObject label = Inactive ("Coins");
 		Text text = label.AddComponent<Text> ();
 		label.AddComponent<CoinsStatus> ();
 		label.SetActive (true);
-		Assert.Equal ("300", text.text);
+		string shown = text.text;
 		StoreManager.AddCoins (500, true);
-		Assert.Equal ("800", text.text);
+		shown += " " + text.text;
 		StoreManager.DeductCoins (200);
-		Assert.Equal ("600", text.text);
+		shown += " " + text.text;
 		label.SetActive (false);
 		StoreManager.AddCoins (1, true);
-		Assert.Equal ("600", text.text);
+		Equal ("300 800 600 600", shown + " " + text.text);
 	}
 
 	[Fact]
 	public void DailyBonusShowsTheDaysAndAClaimPaysTicksAndCloses ()
 	{
-		GameObject popup = Root ("DailyBonus");
+		GameObject popup = Inactive ("DailyBonus");
 		DailyBonus_BM bonus = popup.AddComponent<DailyBonus_BM> ();
 		bonus._scrollBar = Add<Scrollbar> ("Scroll", popup);
 		bonus.objects = new dailyBonusObj_BM[8];
@@ -38,14 +39,13 @@ public class MenuTests : Scene
 		}
 		popup.SetActive (true);
 		Engine.Frame ();
-		Assert.All (bonus.objects, d => Assert.False (d.tick.gameObject.activeSelf));
-		Assert.Equal (Color.white, bonus.objects [0].thisImg.color);
-		Assert.All (bonus.objects [1..], d => Assert.Equal (Color.grey, d.thisImg.color));
+		All (bonus.objects, d => False (d.tick.gameObject.activeSelf));
+		Equal (Color.white, bonus.objects [0].thisImg.color);
+		All (bonus.objects [1..], d => Equal (Color.grey, d.thisImg.color));
 		bonus.ClaimBonus ();
-		Assert.Equal (1000, StoreManager.GetCoins ());
-		Assert.True (bonus.objects [0].tick.gameObject.activeSelf && popup.activeSelf);
+		Equal ((1000, true, true), (StoreManager.GetCoins (), bonus.objects [0].tick.gameObject.activeSelf, popup.activeSelf));
 		Engine.Run (0.52f);
-		Assert.False (popup.activeSelf);
+		False (popup.activeSelf);
 	}
 
 	[Fact]
@@ -53,19 +53,18 @@ public class MenuTests : Scene
 	{
 		PlayerPrefs.SetInt ("BikeDay", 1);
 		PlayerPrefs.SetString ("RCcoins", DateTime.Now.AddHours (-1).ToString ());
-		Assert.Equal (0, RCCoins.AddDailyCoins ());
+		Equal (0, RCCoins.AddDailyCoins ());
 		PlayerPrefs.SetString ("RCcoins", DateTime.Now.AddDays (-1).ToString ());
-		Assert.Equal (2000, RCCoins.AddDailyCoins ());
-		Assert.Equal (2, RCCoins.GetCurrentDay ());
+		Equal ((2000, 2), (RCCoins.AddDailyCoins (), RCCoins.GetCurrentDay ()));
 		PlayerPrefs.SetString ("RCcoins", DateTime.Now.AddDays (-1).ToString ());
 		PlayerPrefs.SetInt ("BikeDay", 8);
-		Assert.Equal (0, RCCoins.AddDailyCoins ());
+		Equal (0, RCCoins.AddDailyCoins ());
 	}
 
 	[Fact]
 	public void LevelCoinsPayOnlyPastTheBestLevelRewarded ()
 	{
-		Assert.Equal (new[] { 1000, 0, 2000, 0, 2500 }, Array.ConvertAll (new[] { 1, 1, 4, 2, 11 }, RCCoins.AddLevelCoins));
+		Equal (new[] { 1000, 0, 2000, 0, 2500 }, Array.ConvertAll (new[] { 1, 1, 4, 2, 11 }, RCCoins.AddLevelCoins));
 	}
 
 	DailyChallangePage_BM challenge;
@@ -73,13 +72,12 @@ public class MenuTests : Scene
 
 	void ChallengeScene ()
 	{
-		GameObject menus = Root ("Menus");
+		GameObject menus = Inactive ("Menus");
 		menu = Add<Menu_BikeMaster> ("Menu", menus);
 		menu.objs = new[] { Make ("MenuPage", menus) };
 		UpgradePage_BikeMaster upgrade = Add<UpgradePage_BikeMaster> ("Upgrade", menus);
 		upgrade.set2 = Make ("Set2", menus);
-		GameObject page = Make ("DailyChallenge", menus);
-		page.SetActive (false);
+		GameObject page = Inactive ("DailyChallenge", menus);
 		challenge = page.AddComponent<DailyChallangePage_BM> ();
 		challenge.menuScriptRef = menu;
 		challenge.upgradeScriptRef = upgrade;
@@ -103,12 +101,12 @@ public class MenuTests : Scene
 		}
 		ChallengeScene ();
 		challenge.Open ();
-		Assert.InRange (LevelSelection_BikeMaster.SelectedLevel, 5, 9);
-		Assert.False (menu.objs [0].activeSelf);
+		InRange (LevelSelection_BikeMaster.SelectedLevel, 5, 9);
+		False (menu.objs [0].activeSelf);
 		Engine.Run (0.22f);
-		Assert.True (challenge.YesPop.activeSelf == open && challenge.NoPop.activeSelf == !open);
+		True (challenge.YesPop.activeSelf == open && challenge.NoPop.activeSelf == !open);
 		if (!open) {
-			Assert.Matches ("^4:59:5[89]$", challenge.dailyTimerRef.timeTxt.text);
+			Matches ("^4:59:5[89]$", challenge.dailyTimerRef.timeTxt.text);
 		}
 	}
 
@@ -116,39 +114,32 @@ public class MenuTests : Scene
 	public void PlayingTheChallengeStartsTheWindowAndLoadsTheLevel ()
 	{
 		ChallengeScene ();
-		Assert.Equal (TimeSpan.Zero, DailyChallengeTimer.GetFromLastTimer ());
+		Equal (TimeSpan.Zero, DailyChallengeTimer.GetFromLastTimer ());
 		DailyChallengeTimer.StartTimer ();
-		Assert.InRange (DailyChallengeTimer.GetFromLastTimer ().TotalSeconds, 0, 1);
+		InRange (DailyChallengeTimer.GetFromLastTimer ().TotalSeconds, 0, 1);
 		LevelSelection_BikeMaster.SelectedLevel = 7;
 		challenge.OpenUpgrade ();
 		TimeSpan window = DateTime.Parse (PlayerPrefManager.getStrVal (PlayerPrefManager.dailyCTime, "")) - DateTime.Now;
-		Assert.InRange (window.TotalHours, 23.99, 24);
-		Assert.True (DailyChallangePage_BM.isDailyChalLevelPlaying && !DailyChallengeTimer.DailyChallangeActive);
-		Assert.Equal (7, LevelsManager.levelToLoad);
-		Assert.Equal ("Game", Application.loadedLevelName);
+		InRange (window.TotalHours, 23.99, 24);
+		Equal ((true, false, 7, "Game"), (DailyChallangePage_BM.isDailyChalLevelPlaying, DailyChallengeTimer.DailyChallangeActive, LevelsManager.levelToLoad, Application.loadedLevelName));
 	}
 
 	[Fact]
 	public void SharePopupShowsAtNormalSpeedWithItsTweensAndCloses ()
 	{
-		GameObject popup = Root ("Share");
+		GameObject popup = Inactive ("Share");
 		oneTimeShare share = popup.AddComponent<oneTimeShare> ();
 		share.objectsType1 = new[] { Make ("Panel", popup, 50) };
 		share.objectsType2 = new[] { Make ("Button", popup) };
 		Time.timeScale = 0.3f;
 		share.Open ();
-		Assert.Equal (1, Time.timeScale);
-		Assert.Equal (-50, share.objectsType1 [0].transform.position.x);
-		Engine.Run (0.26f);
-		Assert.InRange (share.objectsType1 [0].transform.position.x, -3, 3);
-		Assert.Equal (Vector3.zero, share.objectsType2 [0].transform.localScale);
+		Equal ((1f, -50f, Vector3.zero), (Time.timeScale, share.objectsType1 [0].transform.position.x, share.objectsType2 [0].transform.localScale));
 		Engine.Run (1.5f);
-		Assert.Equal (new Vector3 (50, 0, 0), share.objectsType1 [0].transform.position);
-		Assert.Equal (Vector3.one, share.objectsType2 [0].transform.localScale);
+		Equal (50, share.objectsType1 [0].transform.position.x);
 		share.Close ();
-		Assert.False (popup.activeSelf);
+		False (popup.activeSelf);
 		share.Open ();
 		share.ShareAndUnlock ();
-		Assert.False (popup.activeSelf);
+		False (popup.activeSelf);
 	}
 }

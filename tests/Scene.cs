@@ -5,12 +5,9 @@ using Xunit;
 
 [assembly: CollectionBehavior (DisableTestParallelization = true)]
 
-/// <summary>
-/// The host's part for a test: an empty engine and fresh game statics before each test, and objects placed in a hierarchy.
-/// </summary>
+/// <summary>The host's part: an empty engine and fresh game statics for each test, and objects placed in a hierarchy.</summary>
 public abstract class Scene
 {
-	/// <summary>What the game logged.</summary>
 	protected StringWriter log = new StringWriter ();
 
 	protected Scene ()
@@ -35,10 +32,10 @@ public abstract class Scene
 		return g;
 	}
 
-	/// <summary>A root object built inactive, to be wired and then activated, as a scene loads.</summary>
-	protected static GameObject Root (string name)
+	/// <summary>An object built inactive, as a scene's root is to be wired before it is activated.</summary>
+	protected static GameObject Inactive (string name, GameObject parent = null)
 	{
-		GameObject g = new GameObject (name);
+		GameObject g = Make (name, parent);
 		g.SetActive (false);
 		return g;
 	}

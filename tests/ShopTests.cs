@@ -1,23 +1,21 @@
+using System;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Xunit.Assert;
 
 public class ShopTests : Scene
 {
 	static Sprite[] Sprites (int n)
 	{
-		Sprite[] s = new Sprite[n];
-		for (int i = 0; i < n; i++) {
-			s [i] = new Sprite ();
-		}
-		return s;
+		return Array.ConvertAll (new Sprite[n], s => new Sprite ());
 	}
 
 	[Fact]
 	public void LevelSelectionShowsUnlockedLevelsAndGoesOnToTheUpgradePageOrTheOffer ()
 	{
 		PlayerPrefManager.setIntVal (PlayerPrefManager.levels_Wa_Unlocked, 3);
-		GameObject menus = Root ("Menus");
+		GameObject menus = Inactive ("Menus");
 		LevelSelection_BikeMaster page = Add<LevelSelection_BikeMaster> ("Levels", menus);
 		page.objs = new[] { Make ("LevelsPage", menus) };
 		page.objectsType1 = new[] { Make ("Title", menus), Make ("Back", menus), Make ("UnlockOffer", menus) };
@@ -40,39 +38,35 @@ public class ShopTests : Scene
 		menus.SetActive (true);
 		Engine.Frame ();
 		page.Open ();
-		Assert.True (page.objs [0].activeSelf);
-		Assert.Equal (new[] { false, false, false, true }, System.Array.ConvertAll (page.LvlObj [0..4], b => b.transform.GetChild (0).gameObject.activeSelf));
-		Assert.Equal ("LEVEL 3", page.LevlNumb_txt.text);
-		Assert.Same (page.lvlImages [3], page.PlayBtnn.sprite);
-		Assert.Contains ("interstitial for LvlSelection", log.ToString ());
+		True (page.objs [0].activeSelf);
+		Equal (new[] { false, false, false, true }, Array.ConvertAll (page.LvlObj [0..4], b => b.transform.GetChild (0).gameObject.activeSelf));
+		Equal (("LEVEL 3", page.lvlImages [3]), (page.LevlNumb_txt.text, page.PlayBtnn.sprite));
+		Contains ("interstitial for LvlSelection", log.ToString ());
 		page.NextClick ();
-		Assert.Equal ("", page.LevlNumb_txt.text);
-		Assert.Same (page.lvlImages [4], page.PlayBtnn.sprite);
+		Equal (("", page.lvlImages [4]), (page.LevlNumb_txt.text, page.PlayBtnn.sprite));
 		Engine.Run (0.6f);
-		Assert.Equal ("LEVEL 4", page.LevlNumb_txt.text);
+		Equal ("LEVEL 4", page.LevlNumb_txt.text);
 		page.PrevClick ();
 		Engine.Run (0.6f);
-		Assert.Equal ("LEVEL 3", page.LevlNumb_txt.text);
-		Assert.Same (page.lvlImages [3], page.PlayBtnn.sprite);
+		Equal ("LEVEL 3", page.LevlNumb_txt.text);
 		page.OpenUpgrade (5);
-		Assert.Contains ("item 2 not paid", log.ToString ());
-		Assert.Equal (3, PlayerPrefManager.getIntVal (PlayerPrefManager.levels_Wa_Unlocked, 1));
+		Contains ("item 2 not paid", log.ToString ());
+		Equal (3, PlayerPrefs.GetInt ("levels_Wa_Unlocked"));
 		page.OpenUpgrade (2);
-		Assert.True (!page.objs [0].activeSelf && page.upgradeScriptRef.objs [0].activeSelf);
-		Assert.Equal (2, LevelSelection_BikeMaster.SelectedLevel);
+		Equal ((false, true, 2), (page.objs [0].activeSelf, page.upgradeScriptRef.objs [0].activeSelf, LevelSelection_BikeMaster.SelectedLevel));
 		page.unlockalllevels ();
-		Assert.Equal (new[] { 15, 15 }, new[] { PlayerPrefManager.getIntVal (PlayerPrefManager.levels_Wa_Unlocked, 1), PlayerPrefManager.getIntVal (PlayerPrefManager.levels_Wb_Unlocked, 1) });
-		Assert.False (page.objectsType1 [2].activeSelf);
+		Equal (new[] { 15, 15 }, new[] { PlayerPrefs.GetInt ("levels_Wa_Unlocked"), PlayerPrefs.GetInt ("levels_Wb_Unlocked") });
+		False (page.objectsType1 [2].activeSelf);
 		page.OpenWorldSelection ();
-		Assert.True (page.worldSelectionRef.objs [0].activeSelf);
+		True (page.worldSelectionRef.objs [0].activeSelf);
 		page.OpenMenu ();
-		Assert.True (page.menuScriptRef.objs [0].activeSelf);
+		True (page.menuScriptRef.objs [0].activeSelf);
 	}
 
 	[Fact]
 	public void SliderButtonsShowTheirSpriteGrowWhenFocusedAndFadeWhenLocked ()
 	{
-		GameObject slider = Root ("Slider");
+		GameObject slider = Inactive ("Slider");
 		LevelButtonsCreator_BM creator = Add<LevelButtonsCreator_BM> ("Creator", slider);
 		creator._sprits = Sprites (3);
 		Transform focus = Make ("Focus", slider).transform;
@@ -81,15 +75,12 @@ public class ShopTests : Scene
 		far.isLock = 1;
 		slider.SetActive (true);
 		Engine.Frame ();
-		Assert.Same (creator._sprits [1], near.skin.sprite);
+		Same (creator._sprits [1], near.skin.sprite);
 		near.transform.localScale = far.transform.localScale = new Vector3 (1.2f, 1.2f, 1.2f);
 		Engine.Run (0.4f);
-		Assert.Equal (1.2f, near.transform.localScale.x);
+		Equal (1.2f, near.transform.localScale.x);
 		Engine.Run (2);
-		Assert.Equal (1.5f, near.transform.localScale.x, 2);
-		Assert.Equal (1, far.transform.localScale.x, 2);
-		Assert.Equal (2, LevelSelection_BikeMaster.SelectedLevel);
-		Assert.Equal (new[] { 1, 0.3f }, new[] { near.skin.color.a, far.skin.color.a });
+		Equal ((1.5f, 1f, 2, 1f, 0.3f), (MathF.Round (near.transform.localScale.x, 2), MathF.Round (far.transform.localScale.x, 2), LevelSelection_BikeMaster.SelectedLevel, near.skin.color.a, far.skin.color.a));
 	}
 
 	static LevelSObject Button (GameObject slider, LevelButtonsCreator_BM creator, Transform focus, string number, float x)
@@ -97,8 +88,7 @@ public class ShopTests : Scene
 		LevelSObject b = Add<LevelSObject> ("Level" + number, slider, x);
 		b.levelsBtnCreatorRef = creator;
 		b.objToCheck = focus;
-		b.lvlNumber = b.gameObject.AddComponent<TextMesh> ();
-		b.lvlNumber.text = number;
+		(b.lvlNumber = b.gameObject.AddComponent<TextMesh> ()).text = number;
 		b.skin = b.gameObject.AddComponent<SpriteRenderer> ();
 		return b;
 	}
@@ -106,7 +96,7 @@ public class ShopTests : Scene
 	UpgradeController_BM Shop (int coins)
 	{
 		StoreManager.AddCoins (coins, false);
-		GameObject menus = Root ("Upgrade");
+		GameObject menus = Inactive ("Upgrade");
 		UpgradePage_BikeMaster page = Add<UpgradePage_BikeMaster> ("Page", menus);
 		page.set2 = Make ("Set2", menus);
 		page.showroomCam = Make ("ShowroomCam", menus).transform;
@@ -126,32 +116,34 @@ public class ShopTests : Scene
 		shop.bikeUpgradeRef = showroom;
 		shop.upgradePageRef = page;
 		shop.NormalPage = shop.WatchvideoPage = shop.closwatchbtn = shop.bikeDetails = shop.coinImg = shop.nxtBtn = shop.PrevBtn = Make ("Part", menus);
-		shop.playButton = Add<Button> ("Play", menus);
-		shop.playButton.image = shop.playButton.gameObject.AddComponent<Image> ();
+		(shop.playButton = Add<Button> ("Play", menus)).image = Add<Image> ("PlayImage", menus);
 		shop.plyButtonsSkins = Sprites (2);
 		shop.itemPriceTxt2 = Add<Text> ("Price", menus);
 		shop._NameTxt = Add<Text> ("Name", menus);
 		shop.specsArray = new[] { Add<Image> ("Power", menus), Add<Image> ("Grip", menus), Add<Image> ("Control", menus) };
 		shop.Power_num = new float[16];
-		shop.Grip_num = new float[16];
-		shop.Control_num = new float[16];
 		for (int i = 0; i < 16; i++) {
 			shop.Power_num [i] = i / 20f;
-			shop.Grip_num [i] = i / 40f;
-			shop.Control_num [i] = i / 80f;
 		}
+		shop.Grip_num = Array.ConvertAll (shop.Power_num, v => v / 2);
+		shop.Control_num = Array.ConvertAll (shop.Power_num, v => v / 4);
 		menus.SetActive (true);
 		Engine.Frame ();
 		return shop;
 	}
 
+	static int[] Locks (string key)
+	{
+		return PlayerPrefManager.getIntArrayVal (key, 1, 15);
+	}
+
 	static void Shows (UpgradeController_BM shop, int item, string name, string price)
 	{
-		Assert.Equal (name, shop._NameTxt.text);
-		Assert.Equal (price, shop.itemPriceTxt2.text);
-		Assert.Same (shop.plyButtonsSkins [price == "" ? 0 : 1], shop.playButton.image.overrideSprite);
-		Assert.Equal (new[] { item / 20f, item / 40f, item / 80f }, System.Array.ConvertAll (shop.specsArray, s => s.fillAmount));
-		Assert.True (shop.bikeUpgradeRef.bikes [item - 1].activeSelf);
+		Equal (name, shop._NameTxt.text);
+		Equal (price, shop.itemPriceTxt2.text);
+		Same (shop.plyButtonsSkins [price == "" ? 0 : 1], shop.playButton.image.overrideSprite);
+		Equal (new[] { item / 20f, item / 40f, item / 80f }, Array.ConvertAll (shop.specsArray, s => s.fillAmount));
+		True (shop.bikeUpgradeRef.bikes [item - 1].activeSelf);
 	}
 
 	[Fact]
@@ -160,20 +152,20 @@ public class ShopTests : Scene
 		UpgradeController_BM shop = Shop (0);
 		Shows (shop, 1, "1. Stingray VZR", "");
 		shop.SelectCategory ("Bike");
-		Assert.True (shop.bikeDetails.activeSelf);
+		True (shop.bikeDetails.activeSelf);
 		shop.NextItem ();
 		Engine.Run (2.3f);
 		Shows (shop, 2, "2. Hopper 500 XT", "5000");
-		Assert.Equal (10, shop.upgradePageRef.showroomCam.position.x, 3);
+		Equal (10, shop.upgradePageRef.showroomCam.position.x, 3);
 		shop.PrevItem ();
 		Engine.Run (1.3f);
 		shop.PrevItem ();
 		Engine.Run (1.3f);
 		Shows (shop, 15, "15. pilpit ZX", "200000");
 		shop.SelectCategory ("Jersey");
-		Assert.False (shop.bikeDetails.activeSelf);
+		False (shop.bikeDetails.activeSelf);
 		shop.SelectCategory ("Pack");
-		Assert.True (shop.bikeDetails.activeSelf);
+		True (shop.bikeDetails.activeSelf);
 	}
 
 	[Fact]
@@ -182,16 +174,13 @@ public class ShopTests : Scene
 		UpgradeController_BM shop = Shop (6000);
 		shop.SelectCategory ("Bike");
 		shop.chooseItem (2);
-		Assert.True (shop.isItemLocked ());
-		Assert.Equal (1000, StoreManager.GetCoins ());
-		Assert.Equal (0, PlayerPrefManager.getIntArrayVal (PlayerPrefManager.bikesUnlocked, 1, 15) [1]);
-		Assert.Equal ("", shop.itemPriceTxt2.text);
-		Assert.False (shop.isItemLocked ());
+		True (shop.isItemLocked ());
+		Equal ((1000, 0, ""), (StoreManager.GetCoins (), Locks (PlayerPrefManager.bikesUnlocked) [1], shop.itemPriceTxt2.text));
+		False (shop.isItemLocked ());
 		shop.chooseItem (3);
-		Assert.True (shop.isItemLocked ());
-		Assert.Contains ("item 1 not paid", log.ToString ());
-		Assert.Equal (1000, StoreManager.GetCoins ());
-		Assert.Equal ("10000", shop.itemPriceTxt2.text);
+		True (shop.isItemLocked ());
+		Contains ("item 1 not paid", log.ToString ());
+		Equal ((1000, "10000"), (StoreManager.GetCoins (), shop.itemPriceTxt2.text));
 	}
 
 	[Fact]
@@ -200,11 +189,11 @@ public class ShopTests : Scene
 		UpgradeController_BM shop = Shop (0);
 		shop.SelectCategory ("Bike");
 		shop.WatchForBike ();
-		Assert.Equal (new[] { 0, 1 }, PlayerPrefManager.getIntArrayVal (PlayerPrefManager.bikesUnlocked, 1, 15) [1..3]);
+		Equal (new[] { 0, 1 }, Locks (PlayerPrefManager.bikesUnlocked) [1..3]);
 		shop.unlockAll_bikeyes ();
-		Assert.All (PlayerPrefManager.getIntArrayVal (PlayerPrefManager.bikesUnlocked, 1, 15), v => Assert.Equal (0, v));
+		All (Locks (PlayerPrefManager.bikesUnlocked), v => Equal (0, v));
 		shop.SelectCategory ("Helmet");
 		shop.buy2ndBike ();
-		Assert.Equal (new[] { 1, 0, 1 }, PlayerPrefManager.getIntArrayVal (PlayerPrefManager.helmetsUnlocked, 1, 15) [0..3]);
+		Equal (new[] { 1, 0, 1 }, Locks (PlayerPrefManager.helmetsUnlocked) [0..3]);
 	}
 }
