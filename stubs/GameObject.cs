@@ -136,19 +136,22 @@ namespace UnityEngine
 			scene.Remove (this);
 		}
 
-		internal GameObject CopyTree ()
+		/// <summary>A copy under parent, in the same place, inactive until it and its children are complete.</summary>
+		internal GameObject CopyTree (Transform parent)
 		{
 			var copy = new GameObject (name);
 			copy.active = false;
 			copy.layer = layer;
 			copy.tag = tag;
-			copy.transform.localPosition = transform.localPosition;
+			copy.transform.parent = parent;
+			copy.transform.position = transform.position;
+			copy.transform.rotation = transform.rotation;
 			copy.transform.localScale = transform.localScale;
 			foreach (Component c in components.Where (c => !(c is Transform))) {
 				copy.Attach (c.Copy ());
 			}
 			foreach (Transform child in transform.children) {
-				child.gameObject.CopyTree ().transform.parent = copy.transform;
+				child.gameObject.CopyTree (copy.transform);
 			}
 			copy.SetActive (active);
 			return copy;

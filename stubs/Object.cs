@@ -32,7 +32,7 @@ namespace UnityEngine
 		/// <summary>A copy of a GameObject, named "name(Clone)", with copies of its components and children.</summary>
 		public static Object Instantiate (Object original)
 		{
-			GameObject copy = ((GameObject)original).CopyTree ();
+			GameObject copy = ((GameObject)original).CopyTree (null);
 			copy.name = original.name + "(Clone)";
 			return copy;
 		}
