@@ -16,10 +16,5 @@ namespace UnityEngine
 		public static Color white { get { return new Color (1, 1, 1, 1); } }
 
 		public static Color grey { get { return new Color (0.5f, 0.5f, 0.5f, 1); } }
-
-		public override string ToString ()
-		{
-			return "RGBA(" + r + ", " + g + ", " + b + ", " + a + ")";
-		}
 	}
 }

@@ -13,11 +13,6 @@ namespace UnityEngine
 
 		public float magnitude { get { return System.MathF.Sqrt (x * x + y * y); } }
 
-		public static Vector2 operator * (Vector2 a, float d)
-		{
-			return new Vector2 (a.x * d, a.y * d);
-		}
-
 		public static implicit operator Vector2 (Vector3 v)
 		{
 			return new Vector2 (v.x, v.y);
