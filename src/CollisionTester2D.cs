@@ -13,8 +13,8 @@ public class CollisionTester2D : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// The flags are static and set by object name. Update clears only front_collided, so it is
-	/// true only for frames with a physics contact since the last Update.
+	/// The flags are static and set by object name. Update clears both, so each is true only for
+	/// frames with a physics contact since the last Update.
 	/// </summary>
 	void OnCollisionStay2D ()
 	{
@@ -29,6 +29,7 @@ public class CollisionTester2D : MonoBehaviour
 	void Update ()
 	{
 		front_collided = false;	
+		rear_collided = false;
 	}
 
 

@@ -14,12 +14,16 @@ public class Daily_New : MonoBehaviour
 	void CheckAvailability ()
 	{
 		print("---  "+PlayerPrefManager.getStrVal(PlayerPrefManager.dailyCTime,string.Empty));
-		// Without a stored time the challenge is open, and no countdown is started.
+		// Without a stored time, or once it has passed, the challenge is open and no countdown is
+		// started: playing it starts the next window.
 		if (PlayerPrefManager.getStrVal(PlayerPrefManager.dailyCTime,string.Empty) == string.Empty) {
 			DailyChallengeTimer.DailyChallangeActive = true;
 		} else {
 			System.DateTime dTime =System.DateTime.Parse(PlayerPrefManager.getStrVal(PlayerPrefManager.dailyCTime,string.Empty));
-			ValidateDailyTime ();
+			if (dTime > System.DateTime.Now)
+				ValidateDailyTime ();
+			else
+				DailyChallengeTimer.DailyChallangeActive = true;
 		}
 	}
 

@@ -352,12 +352,11 @@ public class LevelParser : MonoBehaviour
 						//We are limiting the array to 80 so we don't have to parse the entire html document
 						//this also just cuts off the length of the html document.
 						char[] cs = new char[80];
-						// One Read may fill fewer than 80 chars; the unread slots stay '\0' and
-						// are still appended.
-						reader.Read(cs, 0, cs.Length);
-						foreach (char ch in cs)
+						// ReadBlock reads until 80 chars or the end; only the chars read are appended.
+						int read = reader.ReadBlock(cs, 0, cs.Length);
+						for (int i = 0; i < read; i++)
 						{
-							html +=ch;
+							html +=cs[i];
 						}
 					}
 				}

@@ -24,6 +24,7 @@ public class LevelSelection_BikeMaster : MonoBehaviour
 	void Start()
 	{
 		mee=this;
+		contentStartX=LvlContent.transform.localPosition.x;
 	}
 
 	public void showrating()
@@ -37,6 +38,7 @@ public class LevelSelection_BikeMaster : MonoBehaviour
 
 	public static int M_currentLevel=1;
 	public GameObject LvlContent;
+	float contentStartX;
 	public GameObject[] LvlObj;
 	public void Open()
 	{
@@ -97,26 +99,26 @@ public class LevelSelection_BikeMaster : MonoBehaviour
 			
 			}
 		}
-		// Shifts the content toward the page holding the next level: above 10 by 10000, and from 6
-		// to 10 by 1300. The shift is relative, so each call moves it again.
+		// Shifts the content from its start toward the page holding the next level: above 10 by
+		// 10000, and from 6 to 10 by 1300.
 		if (NextPlayLevel > 10) 
 		{
-			LvlContent.transform.localPosition = new Vector3 (LvlContent.transform.localPosition.x - 10000, LvlContent.transform.localPosition.y, LvlContent.transform.localPosition.z);
+			LvlContent.transform.localPosition = new Vector3 (contentStartX - 10000, LvlContent.transform.localPosition.y, LvlContent.transform.localPosition.z);
 		}
 		else if (NextPlayLevel > 5) 
 		{
-			LvlContent.transform.localPosition = new Vector3 (LvlContent.transform.localPosition.x - 1300, LvlContent.transform.localPosition.y, LvlContent.transform.localPosition.z);
+			LvlContent.transform.localPosition = new Vector3 (contentStartX - 1300, LvlContent.transform.localPosition.y, LvlContent.transform.localPosition.z);
 		}
 	}
 	/// <summary>
-	/// Fades the play image out and back in, then writes the label in Compledd; nothing here checks
-	/// the index bounds.
+	/// Fades the play image out and back in, then writes the label in Compledd; the level stays
+	/// between 1 and the last one with an image.
 	/// </summary>
 	public void NextClick()
 	{
 		iTween.ValueTo(gameObject,iTween.Hash("from",1,"to",0,"easetype",iTween.EaseType.linear,"time",0.2f,"onupdate","UpdateText"));
 		iTween.ValueTo(gameObject,iTween.Hash("from",0,"to",1,"easetype",iTween.EaseType.linear,"time",0.2f,"delay",0.3f,"onupdate","UpdateText","oncomplete","Compledd"));
-		M_currentLevel++;
+		M_currentLevel=Mathf.Clamp(M_currentLevel+1,1,lvlImages.Length-1);
 		LevlNumb_txt.text="";
 		PlayBtnn.sprite = lvlImages [M_currentLevel];
 
@@ -125,7 +127,7 @@ public class LevelSelection_BikeMaster : MonoBehaviour
 	{
 		iTween.ValueTo(gameObject,iTween.Hash("from",1,"to",0,"easetype",iTween.EaseType.linear,"time",0.2f,"onupdate","UpdateText"));
 		iTween.ValueTo(gameObject,iTween.Hash("from",0,"to",1,"easetype",iTween.EaseType.linear,"time",0.2f,"delay",0.3f,"onupdate","UpdateText","oncomplete","Compledd"));
-		M_currentLevel--;
+		M_currentLevel=Mathf.Clamp(M_currentLevel-1,1,lvlImages.Length-1);
 		LevlNumb_txt.text="";
 		PlayBtnn.sprite = lvlImages [M_currentLevel];
 	}

@@ -55,7 +55,7 @@ public class RCCoins : MonoBehaviour {
 		if(PlayerPrefs.GetInt("BikeDay",0)>7)
 			return dailycoinsadded;
 		// A zero span means there is no saved time, so day one's reward applies.
-		if(diff.Minutes==0&&diff.Seconds==0 && diff.Hours==0 && diff.Days==0) 
+		if(diff==TimeSpan.Zero) 
 		{
 			dailycoinsadded=daycoins[0];
 		}
@@ -77,7 +77,7 @@ public class RCCoins : MonoBehaviour {
 		TimeSpan diff=GetFromLastTimer();
 		if(PlayerPrefs.GetInt("BikeDay",0)>7)
 			return dailycoinsadded;
-		if(diff.Minutes==0&&diff.Seconds==0 && diff.Hours==0 && diff.Days==0) 
+		if(diff==TimeSpan.Zero) 
 		{
 			PlayerPrefs.SetInt("BikeDay",0);
 			dailycoinsadded=daycoins[0];

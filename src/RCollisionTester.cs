@@ -13,13 +13,14 @@ public class RCollisionTester : MonoBehaviour
 
 	void OnCollisionEnter2D(Collision2D col)
 	{
-		// The collided flag is never set to true in this class, so this check never returns early.
+		// Only the first crash collision counts.
 		if(collided)
 			return;
 		if(col.transform.tag=="Opponent" || transform.tag=="Opponent")
 		{
 			return;
 		}
+		collided=true;
 		
 		{
 			RBike.obj.ConvertAnimToPhyChar();

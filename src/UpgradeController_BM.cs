@@ -266,7 +266,7 @@ public class UpgradeController_BM : MonoBehaviour
         }
         else if (currentSelection == selections[1])
         {
-            bikeUpgradeRef.current_jacketMenu = 1;
+            bikeUpgradeRef.current_jacketMenu = numb;
         }
         else if (currentSelection == selections[2])
         {
@@ -274,7 +274,7 @@ public class UpgradeController_BM : MonoBehaviour
         }
         else if (currentSelection == selections[3])
         {
-            bikeUpgradeRef.current_pantMenu = 1;
+            bikeUpgradeRef.current_pantMenu = numb;
         }
         else if (currentSelection == selections[4])
         {
@@ -570,6 +570,7 @@ public class UpgradeController_BM : MonoBehaviour
         // Ignores taps while a previous Next or Prev sequence is still running.
         if (!isReady)
             yield break;
+        isReady = false;
 
         upgradePageRef.AnimateBikeObject();
         yield return new WaitForSeconds(0.5f);
@@ -591,7 +592,6 @@ public class UpgradeController_BM : MonoBehaviour
         }
 
 
-        isReady = false;
         if (SoundManager.obj)
         {
             SoundManager.obj.PlaySource1Clip(1);

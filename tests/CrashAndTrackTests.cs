@@ -118,11 +118,11 @@ public class CrashAndTrackTests : Scene
 		CollisionTester2D rear = Add<CollisionTester2D> ("coll_rear_wheel", level);
 		level.SetActive (true);
 		Engine.Frame ();
-		CollisionTester2D.rear_collided = false;
 		front.gameObject.SendMessage ("OnCollisionStay2D");
 		True (CollisionTester2D.front_collided && !CollisionTester2D.rear_collided);
 		rear.gameObject.SendMessage ("OnCollisionStay2D");
+		True (CollisionTester2D.rear_collided);
 		Engine.Frame ();
-		True (!CollisionTester2D.front_collided && CollisionTester2D.rear_collided);
+		False (CollisionTester2D.front_collided || CollisionTester2D.rear_collided);
 	}
 }

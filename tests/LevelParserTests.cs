@@ -118,7 +118,7 @@ public class LevelParserTests : Scene
 		HttpClient.DefaultProxy = new WebProxy ("http://127.0.0.1:" + server.port);
 		LevelParser parser = Inactive ("Parser").AddComponent<LevelParser> ();
 		string url = "http://levels.example/levels/";
-		Equal ("22".PadRight (80, '\0'), parser.GetHtmlFromUri (url + "currentversion.php"));
+		Equal ("22", parser.GetHtmlFromUri (url + "currentversion.php"));
 		Equal ("", parser.GetHtmlFromUri (url + "missing.php"));
 		server.Stop ();
 		Equal ("", parser.GetHtmlFromUri (url + "currentversion.php"));

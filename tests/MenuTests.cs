@@ -105,6 +105,10 @@ public class MenuTests : Scene
 		False (menu.objs [0].activeSelf);
 		Engine.Run (0.22f);
 		True (challenge.YesPop.activeSelf == open && challenge.NoPop.activeSelf == !open);
+		challenge.Close ();
+		challenge.Open ();
+		Engine.Run (0.22f);
+		True (challenge.YesPop.activeSelf == open && challenge.NoPop.activeSelf == !open);
 		if (!open) {
 			Matches ("^4:59:5[89]$", challenge.dailyTimerRef.timeTxt.text);
 		}

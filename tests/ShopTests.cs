@@ -27,7 +27,7 @@ public class ShopTests : Scene
 		page.LvlContent = Make ("Content", menus);
 		page.PlayBtnn = Add<Image> ("Play", menus);
 		page.LevlNumb_txt = Add<Text> ("Label", menus);
-		page.lvlImages = Sprites (6);
+		page.lvlImages = Sprites (16);
 		page.menuScriptRef = Add<Menu_BikeMaster> ("Menu", menus);
 		page.menuScriptRef.objs = new[] { Make ("MenuPage", menus) };
 		page.worldSelectionRef = Add<SelectWorld_BM> ("Worlds", menus);
@@ -54,9 +54,16 @@ public class ShopTests : Scene
 		Equal (3, PlayerPrefs.GetInt ("levels_Wa_Unlocked"));
 		page.OpenUpgrade (2);
 		Equal ((false, true, 2), (page.objs [0].activeSelf, page.upgradeScriptRef.objs [0].activeSelf, LevelSelection_BikeMaster.SelectedLevel));
+		page.PrevClick ();
+		page.PrevClick ();
+		Same (page.lvlImages [1], page.PlayBtnn.sprite);
 		page.unlockalllevels ();
 		Equal (new[] { 15, 15 }, new[] { PlayerPrefs.GetInt ("levels_Wa_Unlocked"), PlayerPrefs.GetInt ("levels_Wb_Unlocked") });
 		False (page.objectsType1 [2].activeSelf);
+		page.Open ();
+		page.Open ();
+		page.NextClick ();
+		Equal ((-10000f, page.lvlImages [15]), (page.LvlContent.transform.localPosition.x, page.PlayBtnn.sprite));
 		page.OpenWorldSelection ();
 		True (page.worldSelectionRef.objs [0].activeSelf);
 		page.OpenMenu ();
@@ -164,6 +171,8 @@ public class ShopTests : Scene
 		Shows (shop, 15, "15. pilpit ZX", "200000");
 		shop.SelectCategory ("Jersey");
 		False (shop.bikeDetails.activeSelf);
+		shop.chooseItem (3);
+		Equal (3, shop.bikeUpgradeRef.current_jacketMenu);
 		shop.SelectCategory ("Pack");
 		True (shop.bikeDetails.activeSelf);
 	}
