@@ -22,23 +22,19 @@ public class RCollisionTester : MonoBehaviour
 		}
 		collided=true;
 		
-		{
-			RBike.obj.ConvertAnimToPhyChar();
-			RBike.obj.ConvertBodyTo3D();
-			// In multiplayer the rider still ragdolls, but the obstacle, camera and slow-motion
-			// effects are skipped.
-			if(Menu_BikeMaster.IsMultiPlayer)
-				return;
-		}
+		RBike.obj.ConvertAnimToPhyChar();
+		RBike.obj.ConvertBodyTo3D();
+		// In multiplayer the rider still ragdolls, but the obstacle, camera and slow-motion
+		// effects are skipped.
+		if(Menu_BikeMaster.IsMultiPlayer)
+			return;
 				
 		if(col.transform.parent && col.transform.parent.parent)
 		{
+			CollisionConverter cc= col.transform.parent.parent.GetComponent<CollisionConverter>();
+			if(cc!=null)
 			{
-				CollisionConverter cc= col.transform.parent.parent.GetComponent<CollisionConverter>();
-				if(cc!=null)
-				{
-					cc.ConvertCollisionTo3D();
-				}
+				cc.ConvertCollisionTo3D();
 			}
 		}
 		// After a crash the camera follows the rider's head instead of the bike.
@@ -100,21 +96,16 @@ public class RCollisionTester : MonoBehaviour
 		// While holded is 1, obstacles the rider stays inside are turned into 3D collision.
 		if(RBike.obj.holded==1)
 		{
-			{
-				if(col.transform.parent==null)
-					return;
-				if(col.transform.parent.parent==null)
-					return;
-				
-				CollisionConverter cc= col.transform.parent.parent.GetComponent<CollisionConverter>();
-				if(cc==null)
-					return;
-				
-				if(col.transform.parent.parent.GetComponent<CollisionConverter>())
-				{
-					col.transform.parent.parent.GetComponent<CollisionConverter>().ConvertCollisionTo3D();
-				}
-			}
+			if(col.transform.parent==null)
+				return;
+			if(col.transform.parent.parent==null)
+				return;
+			
+			CollisionConverter cc= col.transform.parent.parent.GetComponent<CollisionConverter>();
+			if(cc==null)
+				return;
+			
+			cc.ConvertCollisionTo3D();
 		}
 		
 		
