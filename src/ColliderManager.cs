@@ -38,7 +38,7 @@ public class ColliderManager : MonoBehaviour
 	{
 		Debug.Log (TrackCount + " : current track == " + CurrentTrack.name + " : next track : " + LevelTracks [TrackCount].name);
 
-		LevelTracks [TrackCount].transform.position = new Vector3 ((CurrentTrack.transform.GetChild (1)).transform.position.x, LevelTracks [TrackCount].transform.position.y, LevelTracks [TrackCount].transform.position.z);
+		LevelTracks [TrackCount].transform.position = new Vector3 (CurrentTrack.transform.GetChild (1).position.x, LevelTracks [TrackCount].transform.position.y, LevelTracks [TrackCount].transform.position.z);
 
 		// Only the first track gets the BoxCollider2D on its child 0 re-enabled when it comes
 		// round again.
@@ -57,18 +57,18 @@ public class ColliderManager : MonoBehaviour
 	{
 		// Shows one layer set and hides the other. Any Num other than 0 or 1 changes nothing.
 		if (Num == 0) {
-			foreach (GameObject abc in Layer0) {
-				abc.SetActive (true);
+			foreach (GameObject layerObj in Layer0) {
+				layerObj.SetActive (true);
 			}
-			foreach (GameObject abc in Layer1) {
-				abc.SetActive (false);
+			foreach (GameObject layerObj in Layer1) {
+				layerObj.SetActive (false);
 			}
 		} if (Num == 1) {
-			foreach (GameObject abc in Layer1) {
-				abc.SetActive (true);
+			foreach (GameObject layerObj in Layer1) {
+				layerObj.SetActive (true);
 			}
-			foreach (GameObject abc in Layer0) {
-				abc.SetActive (false);
+			foreach (GameObject layerObj in Layer0) {
+				layerObj.SetActive (false);
 			}
 
 		}
