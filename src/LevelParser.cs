@@ -70,7 +70,7 @@ public class LevelParser : MonoBehaviour
 		sec=0;
 		min=0;
 		hou=0;
-		displaytimer = (GameObject.Find("CountDowntimer")).GetComponent<GUIText>();
+		displaytimer = GameObject.Find("CountDowntimer").GetComponent<GUIText>();
 		displaytimer.fontSize = Screen.width/60;
 		
 		// Seeds the level index keys so the later GetString and Contains calls always see a
@@ -132,8 +132,7 @@ public class LevelParser : MonoBehaviour
 	private byte[] StringToUTF8ByteArray(string pXmlString)
 	{
 		UTF8Encoding encoding = new UTF8Encoding();
-		Byte[] byteArray = encoding.GetBytes(pXmlString);
-		return byteArray;
+		return encoding.GetBytes(pXmlString);
 	}
 
 	/// <summary>
@@ -231,11 +230,11 @@ public class LevelParser : MonoBehaviour
 	{
 		string xml="<levels skyno='"+Menu.skyboxnumber+"_"+Menu.lvldistance+"'>";
 		print("getAllObjs="+MainView.allobjs+"_"+MainView.allobjs.Count);
-		foreach (GameObject gg in MainView.allobjs)
+		foreach (GameObject obj in MainView.allobjs)
 		{
-			if(gg)
+			if(obj)
 			{
-				xml=xml+"<el name='"+gg.name+"' xx='"+gg.transform.position.x+"' yy='"+gg.transform.position.y+"' rotz='"+gg.transform.eulerAngles.z+"' />";
+				xml=xml+"<el name='"+obj.name+"' xx='"+obj.transform.position.x+"' yy='"+obj.transform.position.y+"' rotz='"+obj.transform.eulerAngles.z+"' />";
 			}
 		}
 		xml=xml+"</levels>";
@@ -313,11 +312,11 @@ public class LevelParser : MonoBehaviour
 	
 	void forerrorpop(Vector2 poss)
 	{
-		if((updateBtn.GetComponent<GUITexture>().GetScreenRect()).Contains(poss)== true)
+		if(updateBtn.GetScreenRect().Contains(poss)== true)
 		{
 			Application.OpenURL("market://details?id=com.example.stuntgame");
 		}
-		if((CloseBtn.GetComponent<GUITexture>().GetScreenRect()).Contains(poss)== true)
+		if(CloseBtn.GetScreenRect().Contains(poss)== true)
 		{
 			Premenu.runWithOutStop=true;
 			// Slides the popup parts off screen, then loads the Menu scene after the 0.5 s tween.
