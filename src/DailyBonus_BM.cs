@@ -43,7 +43,7 @@ public class DailyBonus_BM : MonoBehaviour {
 		foreach(GameObject temp in objectsType2)
 		{
 			iTween.Stop(temp);
-			iTween.ScaleFrom(temp, iTween.Hash("Scale", new Vector3(0f, 0f, 0f), "time", 1.0f, "delay", delay));
+			iTween.ScaleFrom(temp, iTween.Hash("Scale", Vector3.zero, "time", 1.0f, "delay", delay));
 			// Staggers the pops: 0.5 s, 0.7 s, 0.9 s and so on.
 			delay += 0.2f;
 		}

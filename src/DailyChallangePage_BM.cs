@@ -27,7 +27,7 @@ public class DailyChallangePage_BM : MonoBehaviour
 		float delay = 0.5f;
 		foreach (GameObject temp in objectsType2) {
 			iTween.Stop (temp);
-			iTween.ScaleFrom (temp, iTween.Hash ("Scale", new Vector3 (0f, 0f, 0f), "time", 1.0f, "delay", delay));
+			iTween.ScaleFrom (temp, iTween.Hash ("Scale", Vector3.zero, "time", 1.0f, "delay", delay));
 		}
 		foreach (GameObject temp in objectsType3) {
 			iTween.Stop (temp);
