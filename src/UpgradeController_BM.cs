@@ -69,33 +69,33 @@ public class UpgradeController_BM : MonoBehaviour
         ,3,4,4,4 ,4,4
 	};
 
-    private string[] names1 = new string[] {
+    private string[] bikeNames = new string[] {
         "1. Stingray VZR", "2. Hopper 500 XT", "3. LT Bumbleray", "4. Trailblazer II", "5. Thunderstorm", "6. Hazelslash", "7. Blazebird", "8. Tornado",
 		"9. Lightning Bolter", "10. Blizz Ride", "11. Thunder Rexo", "12. kinder RJ 3000", "13. Cascade LJ", "14. Britly Grom", "15. pilpit ZX"
 	};
 
-    private string[] names2 = new string[] {
+    private string[] packNames = new string[] {
         "SpeedRay Pack", "Crimson Pack", "Fire Pack", "Dynamo Pack",
 		"Alpha Pack", "Riders Pack", "Millennia Pack", "Esteem Pack", "Trophy Pack", "Ultimate Pack"
 	};
 
-    private int[] price1 = new int[] {
+    private int[] bikePrices = new int[] {
         0, 5000, 10000, 20000, 30000, 50000, 75000, 85000, 105000, 120000, 145000, 155000, 170000, 185000, 200000
 	};
 
-    private int[] price2 = new int[] {
+    private int[] jerseyPrices = new int[] {
         0, 200, 400, 600, 700, 800, 900, 900, 1000, 1000
 	};
 
-    private int[] price3 = new int[] {
+    private int[] helmetPrices = new int[] {
         0, 100, 200, 250, 300,300,350,400,600,650
 	};
 
-    private int[] price4 = new int[] {
+    private int[] pantsPrices = new int[] {
         0, 100, 200, 300, 400,500,550,650,700,800
 	};
 
-    private int[] price5 = new int[] {
+    private int[] packPrices = new int[] {
         0, 5000, 10000, 20000, 30000, 50000, 75000, 85000, 105000, 120000, 145000, 155000, 170000, 185000, 200000
 	};
 
@@ -484,13 +484,13 @@ public class UpgradeController_BM : MonoBehaviour
         if (type == 1)
         {
 
-            // names1 is indexed by item number minus 1, so item 1 shows "1. Stingray VZR".
-            _NameTxt.text = names1[numm - 1];
+            // bikeNames is indexed by item number minus 1, so item 1 shows "1. Stingray VZR".
+            _NameTxt.text = bikeNames[numm - 1];
         }
         else
         {
 
-            _NameTxt.text = names1[numm - 1];
+            _NameTxt.text = bikeNames[numm - 1];
         }
     }
 
@@ -504,37 +504,37 @@ public class UpgradeController_BM : MonoBehaviour
     {
         int index = 0;
         priceDetailsList[index].price = new int[MaxBikes + 1];
-        for (int j = 0; j < price1.Length; j++)
+        for (int j = 0; j < bikePrices.Length; j++)
         {
-            priceDetailsList[index].price[j] = price1[j];
+            priceDetailsList[index].price[j] = bikePrices[j];
         }
         index++;
 
         priceDetailsList[index].price = new int[MaxBikes + 1];
-        for (int j = 0; j < price2.Length; j++)
+        for (int j = 0; j < jerseyPrices.Length; j++)
         {
-            priceDetailsList[index].price[j] = price2[j];
+            priceDetailsList[index].price[j] = jerseyPrices[j];
         }
         index++;
         priceDetailsList[index].price = new int[MaxBikes + 1];
-        for (int j = 0; j < price3.Length; j++)
+        for (int j = 0; j < helmetPrices.Length; j++)
         {
-            priceDetailsList[index].price[j] = price3[j];
+            priceDetailsList[index].price[j] = helmetPrices[j];
         }
         index++;
 
 
-        priceDetailsList[3].price = new int[MaxBikes + 1];
-        for (int j = 0; j < price4.Length; j++)
+        priceDetailsList[index].price = new int[MaxBikes + 1];
+        for (int j = 0; j < pantsPrices.Length; j++)
         {
-            priceDetailsList[3].price[j] = price4[j];
+            priceDetailsList[index].price[j] = pantsPrices[j];
         }
         index++;
 
-        priceDetailsList[4].price = new int[MaxBikes + 1];
-        for (int j = 0; j < price5.Length; j++)
+        priceDetailsList[index].price = new int[MaxBikes + 1];
+        for (int j = 0; j < packPrices.Length; j++)
         {
-            priceDetailsList[4].price[j] = price5[j];
+            priceDetailsList[index].price[j] = packPrices[j];
         }
 
    
