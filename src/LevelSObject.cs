@@ -20,8 +20,8 @@ public class LevelSObject : MonoBehaviour {
 
 		UpdateSprite ();
 
-		col1=skin.color;col1.a=1;
-		col2=skin.color;col2.a=0.3f;
+		unlockedColor=skin.color;unlockedColor.a=1;
+		lockedColor=skin.color;lockedColor.a=0.3f;
 	}
 	public void UpdateSprite()
 	{
@@ -34,7 +34,7 @@ public class LevelSObject : MonoBehaviour {
 		canCheck = true;
 
 	}
-	Color col1, col2;
+	Color unlockedColor, lockedColor;
 
 	void LateUpdate () 
 	{
@@ -57,18 +57,16 @@ public class LevelSObject : MonoBehaviour {
 
 		if(isLock==1)
 		{
-			skin.color=col2;
+			skin.color=lockedColor;
 		}
 		else
 		{
-			skin.color=col1;
+			skin.color=unlockedColor;
 		}
 	}
 	int checkFocusedBtn()
 	{
 
-		int val=Mathf.RoundToInt(Vector3.Distance(transform.position,objToCheck.position));
-
-		return val;
+		return Mathf.RoundToInt(Vector3.Distance(transform.position,objToCheck.position));
 	}
 }
