@@ -98,8 +98,7 @@ public class RCCoins : MonoBehaviour {
 	
 	public static int GetCurrentDay()
 	{
-		int currentday=PlayerPrefs.GetInt("BikeDay");
-		return currentday;
+		return PlayerPrefs.GetInt("BikeDay");
 	}
 	
 	
